@@ -192,6 +192,7 @@ public static partial class Game
 		scroll.imageScore = Add<Image>("ProgressIcon", progress);
 		scroll.imageScore.gameObject.AddComponent<Animator>();
 		scroll.cameraobj = Camera.main.gameObject;
+		scroll.cameraobj.GetComponent<camerafollow>().increase = true;
 		scroll.color1 = new Color(1, .5f, 0);
 		scroll.color2 = new Color(.5f, 0, 1);
 
