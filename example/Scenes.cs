@@ -54,6 +54,17 @@ public static partial class Game
 		return Many(count, i => new Color(i / (float)count, 1 - i / (float)count, .5f));
 	}
 
+	// PausePanel and its buttons, wired alike in both game scenes to their canvas script.
+	static GameObject PausePanel(GameObject canvas, Action resume, Action reload, Action<int> load, Action quit)
+	{
+		var panel = Obj("PausePanel", canvas, active: false);
+		Btn("Resume", panel, resume);
+		Btn("Restart", panel, reload);
+		Btn("Home", panel, () => load(0));
+		Btn("Quit", panel, quit);
+		return panel;
+	}
+
 	static void Menu()
 	{
 		var cam = Obj("Main Camera", tag: "MainCamera");
@@ -171,11 +182,7 @@ public static partial class Game
 		var canvas = Obj("Canvas");
 		var screen = canvas.AddComponent<pausescreen>();
 		hp.pausescreen = Btn("Pause", canvas, screen.Pause).gameObject;
-		screen.PauseScrn = Obj("PausePanel", canvas, active: false);
-		Btn("Resume", screen.PauseScrn, screen.resume);
-		Btn("Restart", screen.PauseScrn, screen.reload);
-		Btn("Home", screen.PauseScrn, () => screen.loadlevel(0));
-		Btn("Quit", screen.PauseScrn, screen.quit);
+		screen.PauseScrn = PausePanel(canvas, screen.resume, screen.reload, screen.loadlevel, screen.quit);
 		hp.Panel_Level = Obj("WonPanel", canvas, active: false);
 		Btn("Next", hp.Panel_Level, screen.nextload);
 		Btn("Replay", hp.Panel_Level, screen.reload);
@@ -234,11 +241,7 @@ public static partial class Game
 		ip.Star_countText = Add<Text>("StarCount", canvas);
 		ip.starimage = Obj("StarIcon", canvas);
 		ip.pause_panel = Btn("Pause", canvas, screen.Pause).gameObject;
-		screen.PauseScrn = Obj("PausePanel", canvas, active: false);
-		Btn("Resume", screen.PauseScrn, screen.resume);
-		Btn("Restart", screen.PauseScrn, screen.reload);
-		Btn("Home", screen.PauseScrn, () => screen.loadlevel(0));
-		Btn("Quit", screen.PauseScrn, screen.quit);
+		screen.PauseScrn = PausePanel(canvas, screen.resume, screen.reload, screen.loadlevel, screen.quit);
 		var over = ip.After_Death_Panel = Obj("GameOver", canvas, active: false);
 		Btn("Retry", over, screen.reload);
 		Btn("Menu", over, () => screen.loadlevel(0));

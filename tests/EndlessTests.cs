@@ -167,23 +167,7 @@ public class EndlessTests : Play
 	[Fact]
 	public void PauseFreezesAndItsButtonsResumeRestartGoHomeAndQuit()
 	{
-		Choose("Endless", 0);
-		Run("click Pause");
-		Assert.Equal(0, Time.timeScale);
-		Assert.False(Get<AudioSource>("Music").isPlaying);
-		Assert.True(Obj("PausePanel").activeSelf);
-		Run("click Resume");
-		Assert.Equal(1, Time.timeScale);
-		Assert.True(Get<AudioSource>("Music").isPlaying);
-		Assert.False(Obj("PausePanel").activeSelf);
-		Run("click Pause", "click Restart", "wait 0.04");
-		Assert.Equal(1, Time.timeScale);
-		Assert.Equal(2, Pref("Total_Try"));
-		Run("click Pause", "click Home", "wait 0.04");
-		Assert.Equal(0, Scene());
-		Choose("Endless", 0);
-		Run("click Pause", "click Quit");
-		Assert.True(Game.quit);
+		PauseAndItsButtons("Endless");
 	}
 
 	[Fact]

@@ -105,26 +105,7 @@ public class LevelTests : Play
 	[Fact]
 	public void PauseFreezesAndItsButtonsResumeRestartGoHomeAndQuit()
 	{
-		Choose("Level1", 0);
-		Run("click Pause");
-		Assert.Equal(0, Time.timeScale);
-		Assert.False(Get<AudioSource>("Music").isPlaying);
-		Assert.True(Obj("PausePanel").activeSelf);
-		var x = Obj("Block").transform.position.x;
-		Run("wait 0.5");
-		Assert.Equal(x, Obj("Block").transform.position.x);
-		Run("click Resume");
-		Assert.Equal(1, Time.timeScale);
-		Assert.True(Get<AudioSource>("Music").isPlaying);
-		Assert.False(Obj("PausePanel").activeSelf);
-		Run("click Pause", "click Restart", "wait 0.04");
-		Assert.Equal(1, Time.timeScale);
-		Assert.Equal(2, Pref("Total_Try"));
-		Run("click Pause", "click Home", "wait 0.04");
-		Assert.Equal(0, Scene());
-		Choose("Level1", 0);
-		Run("click Pause", "click Quit");
-		Assert.True(Game.quit);
+		PauseAndItsButtons("Level1");
 	}
 
 	[Fact]

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -59,5 +58,27 @@ public abstract class Play
 		Run("click Play", "wait 1.1");
 		Run(level == "Endless" ? new[] { "click Endless", "wait 1.1" } : new[] { "click LevelsButton", "wait 1.1", "click " + level, "wait 1.1" });
 		Run("click Sprite" + sprite, "wait 0.06");
+	}
+
+	// Pause freezes the game and the music; its buttons resume, restart, go home and quit.
+	protected static void PauseAndItsButtons(string level)
+	{
+		Choose(level, 0);
+		Run("click Pause");
+		Assert.Equal(0, Time.timeScale);
+		Assert.False(Get<AudioSource>("Music").isPlaying);
+		Assert.True(Obj("PausePanel").activeSelf);
+		Run("click Resume");
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Get<AudioSource>("Music").isPlaying);
+		Assert.False(Obj("PausePanel").activeSelf);
+		Run("click Pause", "click Restart", "wait 0.04");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(2, Pref("Total_Try"));
+		Run("click Pause", "click Home", "wait 0.04");
+		Assert.Equal(0, Scene());
+		Choose(level, 0);
+		Run("click Pause", "click Quit");
+		Assert.True(Game.quit);
 	}
 }
