@@ -178,6 +178,7 @@ namespace UnityEngine
 		// Serialized fields are copied; [NonSerialized] ones keep what a new component starts with.
 		internal void CopyTo(Component copy, Dictionary<object, object> map)
 		{
+			object Map(object v) => v != null && map.TryGetValue(v, out var m) ? m : v;
 			for (var t = GetType(); t != typeof(Component); t = t.BaseType)
 			{
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => !f.IsDefined(typeof(NonSerializedAttribute))))
@@ -188,11 +189,11 @@ namespace UnityEngine
 						var b = (Object[])a.Clone();
 						for (int i = 0; i < b.Length; i++)
 						{
-							b[i] = a[i] != null && map.TryGetValue(a[i], out var m) ? (Object)m : a[i];
+							b[i] = (Object)Map(a[i]);
 						}
 						v = b;
 					}
-					f.SetValue(copy, v != null && map.TryGetValue(v, out var mapped) ? mapped : v);
+					f.SetValue(copy, Map(v));
 				}
 			}
 		}
