@@ -49,6 +49,12 @@ public static partial class Game
 		return Enumerable.Range(0, count).Select(make).ToArray();
 	}
 
+	// The sixteen characters' sprites, which the shop and both players hold alike.
+	static Sprite[] Sprites()
+	{
+		return Many(16, i => new Sprite { name = "sprite" + i });
+	}
+
 	static Color[] Colors(int count)
 	{
 		return Many(count, i => new Color(i / (float)count, 1 - i / (float)count, .5f));
@@ -116,7 +122,7 @@ public static partial class Game
 		unlocked.starimage = Many(27, i => Add<Image>("LevelStar" + i, levels));
 
 		var shop = character.AddComponent<SpriteUnlock>();
-		shop.sprite = Many(16, i => new Sprite { name = "sprite" + i });
+		shop.sprite = Sprites();
 		shop.sprite_String = Many(16, i => "sprite" + i);
 		shop.buttonImage = Many(16, k => Btn("Sprite" + k, character, () => { select.spritenumber(k); shop.starrequired(5 * k); shop.check(k); }).gameObject.AddComponent<Image>());
 		shop.imagelock = Many(16, k => Add<Image>("Lock" + k, character));
@@ -169,7 +175,7 @@ public static partial class Game
 	{
 		var player = Player();
 		var hp = player.AddComponent<haxagonPlayer>();
-		hp.sprite = Many(16, i => new Sprite { name = "sprite" + i });
+		hp.sprite = Sprites();
 		hp.destroyparticle = GameObject.Find("Burst");
 		hp.sounddest = Add<AudioSource>("Music");
 		hp.soundwon = Add<AudioSource>("WonSound");
@@ -226,7 +232,7 @@ public static partial class Game
 	{
 		var player = Player();
 		var ip = player.AddComponent<Infinte_Hasegon_Player>();
-		ip.sprite = Many(16, i => new Sprite { name = "sprite" + i });
+		ip.sprite = Sprites();
 		ip.sound = Many(3, i => new AudioClip { name = "track" + i });
 		ip.destroyparticle = GameObject.Find("Burst");
 		ip.sounddest = Add<AudioSource>("Music");

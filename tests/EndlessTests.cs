@@ -102,18 +102,17 @@ public class EndlessTests : Play
 		Assert.Equal("1", Get<Text>("StarCount").text);
 		Assert.Equal("1", Get<Text>("OverStars").text);
 		Assert.DoesNotContain(body, Engine.objects);
-		foreach (var (time, end) in new (float, string)[] { (5.1f, "hit"), (8.1f, "fall"), (11.1f, "pass") })
+		var ends = new (float, System.Action)[]
+		{
+			(5.1f, () => Run("touch StarBody " + Clones("Obstacle")[0].name)),
+			(8.1f, () => Obj("StarBody").transform.position = new Vector3(0, -8, 0)),
+			(11.1f, () => { }),
+		};
+		foreach (var (time, end) in ends)
 		{
 			Until(time);
 			var star = Clones("StarPrefab").Last();
-			if (end == "hit")
-			{
-				Run("touch StarBody " + Clones("Obstacle")[0].name);
-			}
-			if (end == "fall")
-			{
-				Obj("StarBody").transform.position = new Vector3(0, -8, 0);
-			}
+			end();
 			Until(time + 2.8f);
 			Assert.DoesNotContain(star, Engine.objects);
 		}
@@ -177,7 +176,14 @@ public class EndlessTests : Play
 		var platform = Get<SpriteRenderer>("Platform");
 		var follow = Camera.main.GetComponent<camerafollow>();
 		var material = platform.material;
-		foreach (var window in new[] { 21, 50, 70, 85 })
+		var windows = new (int, System.Action)[]
+		{
+			(21, () => { Until(30.9f); Assert.False(follow.increase); Until(31.1f); Assert.True(follow.increase); }),
+			(50, () => { Until(51.5f); Assert.Equal(15, follow.max); }),
+			(70, () => { }),
+			(85, () => { }),
+		};
+		foreach (var (window, then) in windows)
 		{
 			Until(window - 0.5f);
 			Assert.Same(material, platform.material);
@@ -185,18 +191,7 @@ public class EndlessTests : Play
 			Assert.NotSame(material, platform.material);
 			Assert.Contains(Camera.main.backgroundColor, Get<Infinte_whether>("Platform").color);
 			material = platform.material;
-			if (window == 21)
-			{
-				Until(30.9f);
-				Assert.False(follow.increase);
-				Until(31.1f);
-				Assert.True(follow.increase);
-			}
-			if (window == 50)
-			{
-				Until(51.5f);
-				Assert.Equal(15, follow.max);
-			}
+			then();
 		}
 		Until(85.6f);
 		Assert.Equal(20, follow.max);
