@@ -68,7 +68,7 @@ public	AudioSource sounddest, sounddeath,soundHighscore;
 			canBounce=true;
 		}
 
-		if(transform.position.x < -2.5f)
+		if(transform.position.x < -2.5f && sprend.enabled)
 		{
 			StartCoroutine("sceneloadDestroy");
 		}
@@ -134,7 +134,7 @@ public	AudioSource sounddest, sounddeath,soundHighscore;
 		
 		// Uses <= because Infinite_Spawn already saved any new best during play, so equality means
 		// this run set it.
-		if(Mathf.Round(PlayerPrefs.GetFloat("infinite_score")) <= Mathf.Round(infinite_spawn_obj.score_only_Show))
+		if(PlayerPrefs.GetFloat("infinite_score") <= infinite_spawn_obj.score_only_Show)
 		{
 			soundHighscore.enabled = true;
 			After_Death_Panel1.SetActive(true);

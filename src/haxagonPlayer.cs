@@ -86,8 +86,8 @@ public class haxagonPlayer : MonoBehaviour {
 			canBounce=true;
 		}
 
-		// Being pushed back past x = -2.5 counts as a death.
-		if(transform.position.x < -2.5f)
+		// Being pushed back past x = -2.5 counts as a death, once: the sprite is hidden until the reload.
+		if(transform.position.x < -2.5f && sprend.enabled)
 		{
 			StartCoroutine("sceneloadDestroy");
 		}
@@ -243,6 +243,7 @@ public class haxagonPlayer : MonoBehaviour {
 			
 			case 10:
 			PlayerPrefs.SetInt("level10star",level_Star_Count+temp_level_star_count);
+			if(PlayerPrefs.GetInt("playerlevel") < 9)
 			PlayerPrefs.SetInt("playerlevel",9);
 			break;
 		}
@@ -251,7 +252,7 @@ public class haxagonPlayer : MonoBehaviour {
 	void star_Locker()
 	{
 		total_temp_Star++;
-		// Build index is the level number; only indices 1 to 9 have a record here, and other
+		// Build index is the level number; only indices 1 to 10 have a record here, and other
 		// indices leave the counts unchanged.
 		switch(SceneManager.GetActiveScene().buildIndex)
 		{
@@ -321,6 +322,14 @@ public class haxagonPlayer : MonoBehaviour {
 
 			case 9:
 			level_Star_Count = PlayerPrefs.GetInt("level9star");
+			if(star.star_Count >level_Star_Count)
+			{
+				temp_level_star_count++;
+			}
+			break;
+
+			case 10:
+			level_Star_Count = PlayerPrefs.GetInt("level10star");
 			if(star.star_Count >level_Star_Count)
 			{
 				temp_level_star_count++;

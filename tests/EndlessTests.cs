@@ -143,6 +143,11 @@ public class EndlessTests : Play
 		Assert.True(Obj("GameOver").activeSelf);
 		Assert.False(Obj("NewBest").activeSelf);
 		Assert.False(Get<AudioSource>("HighscoreSound").enabled);
+		Run("click Retry", "wait 0.04");
+		Obj("Player").transform.position = new Vector3(-3, 0, 0);
+		Run("wait 1.1");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Single(Clones("Burst"));
 		Run("click Menu", "wait 0.04");
 		Assert.Equal(0, Scene());
 	}

@@ -97,7 +97,9 @@ public class LevelTests : Play
 		Assert.Equal(2, Pref("Total_Try"));
 		Assert.True(Get<SpriteRenderer>("Player").enabled);
 		Obj("Player").transform.position = new Vector3(-3, 0, 0);
-		Run("wait 1.1");
+		Run("wait 0.1");
+		Assert.Single(Engine.objects, o => o.name == "Burst(Clone)");
+		Run("wait 1");
 		Assert.Equal(3, Pref("Total_Try"));
 		Assert.Equal(1, Scene());
 	}
