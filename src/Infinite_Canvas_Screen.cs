@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public class Infinite_Canvas_Screen : MonoBehaviour
 {
-	Infinte_Hasegon_Player infintehaxegon_obj;
+	Infinte_Hasegon_Player infinite_hexagon_obj;
 
 	public GameObject PauseScrn, infinteHaxegon_Player, Infinite_Spawn_gameobject;
 	Infinite_Spawn infinite_spawn_obj;
@@ -15,7 +15,7 @@ public class Infinite_Canvas_Screen : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
-		infintehaxegon_obj = infinteHaxegon_Player.GetComponent<Infinte_Hasegon_Player>();
+		infinite_hexagon_obj = infinteHaxegon_Player.GetComponent<Infinte_Hasegon_Player>();
 		infinite_spawn_obj = Infinite_Spawn_gameobject.GetComponent<Infinite_Spawn>();
 	}
 	
@@ -23,8 +23,8 @@ public class Infinite_Canvas_Screen : MonoBehaviour
 	void Update () {
 		// Both entries of each text array are written every frame, so each array needs at least
 		// two elements.
-		star_text[0].text = infintehaxegon_obj.star_count.ToString();
-		star_text[1].text = infintehaxegon_obj.star_count.ToString();
+		star_text[0].text = infinite_hexagon_obj.star_count.ToString();
+		star_text[1].text = infinite_hexagon_obj.star_count.ToString();
 
 		score_text[0].text =	Mathf.Round(infinite_spawn_obj.score_only_Show).ToString();
 		score_text[1].text =	Mathf.Round(infinite_spawn_obj.score_only_Show).ToString();
@@ -37,7 +37,7 @@ public class Infinite_Canvas_Screen : MonoBehaviour
 
 	public void resume()
 	{
-		infintehaxegon_obj.sounddest.Play();
+		infinite_hexagon_obj.sounddest.Play();
 		PauseScrn.SetActive(false);
 		Time.timeScale = 1;
 	}
@@ -45,7 +45,7 @@ public class Infinite_Canvas_Screen : MonoBehaviour
 	public void Pause()
 	{
 		// Audio does not follow timeScale, so the track is paused and resumed by hand.
-		infintehaxegon_obj.sounddest.Pause();
+		infinite_hexagon_obj.sounddest.Pause();
 		PauseScrn.SetActive(true);
 		Time.timeScale = 0;
 	}

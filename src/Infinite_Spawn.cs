@@ -24,7 +24,7 @@ public class Infinite_Spawn : MonoBehaviour {
 		float  best = PlayerPrefs.GetFloat("infinite_score");
 		// InvokeRepeating runs on scaled time, so no obstacles or stars spawn while timeScale is
 		// 0.
-		InvokeRepeating("initial", invoketime, ratetime);
+		InvokeRepeating("Create_Obstacle", invoketime, ratetime);
 		InvokeRepeating("Create_Star", star_ivoke_time, star_rate_time);
 		part1 =true;
 
@@ -131,7 +131,7 @@ public class Infinite_Spawn : MonoBehaviour {
 		
 	}
 
-	void initial()
+	void Create_Obstacle()
 	{
 		Instantiate(prefeb[Random.Range(start_select_prefab,end_select_prefab)],spwanpoint.transform.position,Quaternion.identity);
 	}

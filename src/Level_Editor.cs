@@ -34,9 +34,9 @@ public class Level_Editor : MonoBehaviour {
 		}
 	}
 
-	void OnCollisionEnter2D(Collision2D othery)
+	void OnCollisionEnter2D(Collision2D other)
 	{
-		if(othery.collider.tag =="Bound")
+		if(other.collider.tag =="Bound")
 		{
 			pos_count++;
 			// Removed after pos.Length minus What_should_be_Minus hits, e.g. 5 points minus 1 ends

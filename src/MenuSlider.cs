@@ -19,14 +19,14 @@ public class MenuSlider : MonoBehaviour
     public Button B_left;
     public Button B_right;
 
-    int lenght_select;
+    int length_select;
 
     int click_count;
 
     // Use this for initialization
     void Start()
     {
-        lenght_select = menubuttn.Length-1;
+        length_select = menubuttn.Length-1;
         
     }
 
@@ -66,15 +66,15 @@ public class MenuSlider : MonoBehaviour
 
             for (int i = 0; i < menubuttn.Length; i++)
             {
-                // lenght_select is kept between frames and cycles from menubuttn.Length-1 up to
+                // length_select is kept between frames and cycles from menubuttn.Length-1 up to
                 // desiredlocatn.Length-1, offset by click_count.
-                menubuttn[i].transform.position = Vector3.Lerp(menubuttn[i].transform.position, desiredlocatn[lenght_select - click_count].transform.position, timelrp);
-                if (lenght_select  == desiredlocatn.Length-1)
+                menubuttn[i].transform.position = Vector3.Lerp(menubuttn[i].transform.position, desiredlocatn[length_select - click_count].transform.position, timelrp);
+                if (length_select  == desiredlocatn.Length-1)
                 {
-                    lenght_select = menubuttn.Length-2;
+                    length_select = menubuttn.Length-2;
                     
                 }
-                lenght_select++;
+                length_select++;
             }
 
         }

@@ -9,7 +9,7 @@ public class SpriteUnlock : MonoBehaviour {
     public GameObject No_Panel;
     public GameObject smile;
     int Total_Star;
-    bool locck = false;
+    bool locked = false;
     bool yes_You_Can_load;
     public Text star_Counting_Text;
     public string[] sprite_String;
@@ -48,12 +48,12 @@ public class SpriteUnlock : MonoBehaviour {
 	void Update () {
         // Button handlers only set flags; the next frame either opens the buy panel for a locked
         // sprite or loads the chosen level.
-        if (locck == true)
+        if (locked == true)
         {
             smile.SetActive(false);
             Buy_Panel.SetActive(true);
             starNeed_Text.text = "You Need " + starneed + " Stars...";
-            locck = false;
+            locked = false;
         }else if (yes_You_Can_load)
         {
             yes_You_Can_load = false;
@@ -70,11 +70,11 @@ public class SpriteUnlock : MonoBehaviour {
         // Lock state is read from whether the lock image is enabled and active in the hierarchy.
         if(imagelock[spritenumber].IsActive())
         {
-            locck = true;
+            locked = true;
         }else
         {
             yes_You_Can_load = true;
-            locck = false;
+            locked = false;
         }
         
     }

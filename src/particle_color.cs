@@ -31,9 +31,9 @@ public class particle_color : MonoBehaviour
         particle_module = particle_prefab.main;
         particle_module.startColor = ParticleColor[spriteselector.sprite_number];
 
-        whtether_Particle();
+        weather_Particle();
     }
-    void whtether_Particle()
+    void weather_Particle()
     {
         environment_particle = environment_partcle_obj.GetComponent<ParticleSystem>();
         ParticleSystem.MainModule particle_module;

@@ -26,7 +26,7 @@ public class scroll : MonoBehaviour {
         spriterend = GetComponent<SpriteRenderer>();
         imagecomp = imageUI.gameObject.GetComponent<Image>();
         // Adds 0.011 fill every 0.5 s after 1 s; reaching full takes about 91 calls, roughly 46 s.
-        InvokeRepeating("smile", 1f, 0.5f);
+        InvokeRepeating("fill_progress", 1f, 0.5f);
         imageScore.GetComponent<Animator>().enabled = false;
         scoretext.text = "0%";
         
@@ -56,7 +56,7 @@ public class scroll : MonoBehaviour {
         }
     }
 
-    void smile ()
+    void fill_progress ()
     {
         imagecomp.fillAmount += 0.011f;
         timer = imagecomp.fillAmount;
