@@ -21,7 +21,6 @@ public class Infinite_Spawn : MonoBehaviour {
 	public bool timeroff=true;
 	// Use this for initialization
 	void Start () {
-		float  best = PlayerPrefs.GetFloat("infinite_score");
 		// InvokeRepeating runs on scaled time, so no obstacles or stars spawn while timeScale is
 		// 0.
 		InvokeRepeating("Create_Obstacle", invoketime, ratetime);

@@ -81,10 +81,9 @@ public class Infinte_whether : MonoBehaviour {
 			camerafollow_obj.max = 20;
 		}
 		
-		Vector2 v = new Vector2(Time.time * speeditself,0);
 		// Scrolls the platform texture with time; reading material gives this renderer its own
 		// instance.
-		spriterend.material.mainTextureOffset = v;
+		spriterend.material.mainTextureOffset = new Vector2(Time.time * speeditself,0);
 	}
 
 	void call_material_Color()

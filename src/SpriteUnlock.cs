@@ -115,8 +115,7 @@ public class SpriteUnlock : MonoBehaviour {
     }
     void ShowStarText(int stars)
     {
-        int o = stars;
         // The count is shown with a leading "-".
-        star_Counting_Text.text = "-" + o;
+        star_Counting_Text.text = "-" + stars;
     }
 }

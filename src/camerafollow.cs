@@ -18,11 +18,11 @@ public class camerafollow : MonoBehaviour {
 	// Moves one unit only when the target is 3 or more units above or below; up uses time as t,
 	// down a fixed 0.2.
 	if (target.position.y >= transform.position.y + 3) {
-		transform.position = Vector3.Slerp (new Vector3 (transform.position.x, transform.position.y, transform.position.z), new Vector3 (transform.position.x, transform.position.y+1 , transform.position.z), time);
+		transform.position = Vector3.Slerp (transform.position, new Vector3 (transform.position.x, transform.position.y+1 , transform.position.z), time);
 		}
 		
 		if (target.position.y <= transform.position.y - 3) {
-		transform.position = Vector3.Slerp (new Vector3 (transform.position.x, transform.position.y, transform.position.z), new Vector3 (transform.position.x, transform.position.y-1 , transform.position.z), 0.2f);
+		transform.position = Vector3.Slerp (transform.position, new Vector3 (transform.position.x, transform.position.y-1 , transform.position.z), 0.2f);
 		}
 
 		// The angle is read before rotating, and the tilt swings between about 1 and max degrees

@@ -50,7 +50,7 @@ public class haxagonPlayer : MonoBehaviour {
 		won = false;
 		rbhax = GetComponent<Rigidbody2D>();
 		sprend = GetComponent<SpriteRenderer>();
-		star = FindObjectOfType<start_Rotate>().GetComponent<start_Rotate>();
+		star = FindObjectOfType<start_Rotate>();
 		// Runs once at start as well, so the saved best for this level is loaded before any star
 		// is collected.
 		star_Locker();

@@ -16,8 +16,7 @@ public class particle_color : MonoBehaviour
         // Needs a ParticleSystem on this object; setting startColor on the MainModule copy still
         // changes the system.
         particle = GetComponent<ParticleSystem>();
-        ParticleSystem.MainModule particle_module;
-        particle_module = particle.main;
+        ParticleSystem.MainModule particle_module = particle.main;
         // The selected sprite index picks the colour, so ParticleColor needs one entry per
         // selectable sprite.
         particle_module.startColor = ParticleColor[spriteselector.sprite_number];
@@ -27,8 +26,7 @@ public class particle_color : MonoBehaviour
          // Recolours the system spawned on destroy and the environment effect to match the chosen
          // sprite.
          particle_prefab = Prefab_on_destroy.GetComponent<ParticleSystem>();
-        ParticleSystem.MainModule particle_module;
-        particle_module = particle_prefab.main;
+        ParticleSystem.MainModule particle_module = particle_prefab.main;
         particle_module.startColor = ParticleColor[spriteselector.sprite_number];
 
         weather_Particle();
@@ -36,8 +34,7 @@ public class particle_color : MonoBehaviour
     void weather_Particle()
     {
         environment_particle = environment_partcle_obj.GetComponent<ParticleSystem>();
-        ParticleSystem.MainModule particle_module;
-        particle_module = environment_particle.main;
+        ParticleSystem.MainModule particle_module = environment_particle.main;
         particle_module.startColor = ParticleColor[spriteselector.sprite_number];
     }
 }

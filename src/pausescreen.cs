@@ -11,7 +11,7 @@ public class pausescreen : MonoBehaviour
     {
         // Expects exactly one haxagonPlayer in the scene; its sounddest is paused and resumed with
         // the screen.
-        soundobj = FindObjectOfType<haxagonPlayer>().GetComponent<haxagonPlayer>();
+        soundobj = FindObjectOfType<haxagonPlayer>();
     }
     public void resume()
     {

@@ -24,7 +24,7 @@ public class scroll : MonoBehaviour {
     void Start () {
         maincam = cameraobj.GetComponent<Camera>();
         spriterend = GetComponent<SpriteRenderer>();
-        imagecomp = imageUI.gameObject.GetComponent<Image>();
+        imagecomp = imageUI.GetComponent<Image>();
         // Adds 0.011 fill every 0.5 s after 1 s; reaching full takes about 91 calls, roughly 46 s.
         InvokeRepeating("fill_progress", 1f, 0.5f);
         imageScore.GetComponent<Animator>().enabled = false;
@@ -36,8 +36,7 @@ public class scroll : MonoBehaviour {
 	void Update () {
         // The offset grows without bound, so the texture must repeat for the scroll to stay
         // continuous.
-        Vector2 offsetval = new Vector2(Time.time * speeditself, 0f);
-        spriterend.material.mainTextureOffset = offsetval;
+        spriterend.material.mainTextureOffset = new Vector2(Time.time * speeditself, 0f);
         scoretext.text = Mathf.RoundToInt(timer*100) + "%";
         // Starts the score animation once the rounded fill reaches 100%, i.e. timer at 0.995 or
         // above.
