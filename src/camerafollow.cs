@@ -27,12 +27,12 @@ public class camerafollow : MonoBehaviour {
 
 		// The angle is read before rotating, and the tilt swings between about 1 and max degrees
 		// at 6 degrees per second.
-		float al = transform.eulerAngles.z;
+		float angle = transform.eulerAngles.z;
 
 		if(increase)
 		{
 			transform.Rotate(0,0,6*Time.deltaTime);
-			if(al > max)
+			if(angle > max)
 			{
 				increase = false;
 				decrease = true;
@@ -42,7 +42,7 @@ public class camerafollow : MonoBehaviour {
 		if(decrease)
 		{
 			transform.Rotate(0,0,-6*Time.deltaTime);
-			if(al < 1)
+			if(angle < 1)
 			{
 				decrease = false;
 				increase = true;
