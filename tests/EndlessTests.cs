@@ -6,11 +6,6 @@ using Xunit;
 
 public class EndlessTests : Play
 {
-	static GameObject[] Clones(string name)
-	{
-		return Engine.objects.Where(o => o.name.StartsWith(name) && o.name.EndsWith("(Clone)")).ToArray();
-	}
-
 	[Fact]
 	public void RunPlaysAClipShowsTheSpriteBouncesAndCountsTries()
 	{

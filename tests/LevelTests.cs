@@ -98,7 +98,7 @@ public class LevelTests : Play
 		Assert.True(Get<SpriteRenderer>("Player").enabled);
 		Obj("Player").transform.position = new Vector3(-3, 0, 0);
 		Run("wait 0.1");
-		Assert.Single(Engine.objects, o => o.name == "Burst(Clone)");
+		Assert.Single(Clones("Burst"));
 		Run("wait 1");
 		Assert.Equal(3, Pref("Total_Try"));
 		Assert.Equal(1, Scene());

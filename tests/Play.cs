@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +31,11 @@ public abstract class Play
 		{
 			Run("wait 0.02");
 		}
+	}
+
+	protected static GameObject[] Clones(string name)
+	{
+		return Engine.objects.Where(o => o.name.StartsWith(name) && o.name.EndsWith("(Clone)")).ToArray();
 	}
 
 	protected static GameObject Obj(string name)
